@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The scene's root component and the start: creates the managers the game reaches through it,
+/// initialises them and starts LuaEngine with the main script.
+/// </summary>
+public class GameRoot : MonoBehaviour
+{
+    public static GameRoot Instance { get; private set; }
+
+    /// <summary>Path of the main Lua script, set on the scene object before it wakes.</summary>
+    public string mainScript;
+
+    public LuaEngine luaEngine;
+
+    void Awake()
+    {
+        Instance = this;
+        gameObject.AddComponent<LocalMsg>();
+        Localization.Instance.Init();
+        luaEngine = new LuaEngine();
+        luaEngine.Start(mainScript);
+    }
+}

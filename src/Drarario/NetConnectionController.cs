@@ -1,0 +1,9 @@
+namespace Drarario
+{
+	/// <summary>
+	/// The object the connections' coroutines (reader and state machine) run on.
+	/// </summary>
+	public class NetConnectionController : PersistentSingleton<NetConnectionController>
+	{
+	}
+}

@@ -39,6 +39,7 @@ public class ChatProcessor : ConnectionProcessor {
 	public ChatProcessor(TcpConnection c)
 	{
 		conn = c;
+		conn.processor = this;
 		reader = new ProtobufReader(conn);
 		
 		FSM = new ChatProcessorStateMachine();

@@ -13,7 +13,7 @@ public class TcpConnection {
 	public short Port;
 	public int RemoteConnId;
 
-	// Set by the caller that joins this connection to its processor; the reader is set when made on it.
+	// Set by the processor made on this connection, and the reader by its own constructor.
 	public ConnectionProcessor processor;
 	public ProtobufReader reader;
 

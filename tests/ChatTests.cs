@@ -21,7 +21,6 @@ public class ChatTests : NetworkEventListener
         {
             var conn = ConnectionManager.Instance.CreateConnection(IPAddress.Loopback, (short)server.Port);
             var chat = new ChatProcessor(conn) { userId = 7, token = "secret", PingInterval = 1, listener = this };
-            conn.processor = chat;
             chat.Start();
             TestGame.RunUntil(() => events.Contains(NetworkEventType.AuthSuccess));
             Assert.Equal(1001, conn.RemoteConnId);
@@ -40,7 +39,6 @@ public class ChatTests : NetworkEventListener
         TestGame.Start();
         var conn = ConnectionManager.Instance.CreateConnection(IPAddress.Loopback, 1);
         var chat = new ChatProcessor(conn) { listener = this };
-        conn.processor = chat;
         chat.Start();
         var error = new System.IO.MemoryStream();
         ProtoBuf.Serializer.Serialize(error, new NTProtocolError { code = 3, message = "bad token" });

@@ -17,6 +17,7 @@ public class GameRoot : MonoBehaviour
     {
         Instance = this;
         gameObject.AddComponent<LocalMsg>();
+        gameObject.AddComponent<ImageCache>();
         Localization.Instance.Init();
         luaEngine = new LuaEngine();
         luaEngine.Start(mainScript);

@@ -18,6 +18,11 @@ public class LuaEngine
         Lua_Localization.reg,
         Lua_LoginResult.reg,
         Lua_LocalMsg.reg,
+        Lua_FrameAnimation.reg,
+        Lua_ImageCache.reg,
+        Lua_InputFieldUtils.reg,
+        Lua_Gradient.reg,
+        Lua_LuaProxy.reg,
     };
 
     public LuaEngine()

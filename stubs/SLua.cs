@@ -107,7 +107,7 @@ return define
 
         public LuaState()
         {
-            lua = new Lua();
+            lua = new Lua { Encoding = System.Text.Encoding.UTF8 };
             main = this;
             lua.NewTable();
             lua.NewTable();

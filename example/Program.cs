@@ -3,7 +3,7 @@ using System.Threading;
 using UnityEngine;
 
 // The host's part: what Unity does for the game. Makes the scene root with its main script,
-// runs frames in real time for the given number of seconds, and ends.
+// runs frames in real time for the given number of seconds, and quits.
 if (args.Length < 2)
 {
     System.Console.Error.WriteLine("usage: dotnet run --project example -- <main.lua> <seconds>");
@@ -21,4 +21,5 @@ for (int n = 1; n * frame <= float.Parse(args[1], System.Globalization.CultureIn
     int wait = (int)(n * frame * 1000 - clock.ElapsedMilliseconds);
     if (wait > 0) Thread.Sleep(wait);
 }
+EngineLoop.Quit();
 return 0;

@@ -57,6 +57,12 @@ namespace UnityEngine
             while (pending.TryDequeue(out _)) { }
         }
 
+        /// <summary>The player quits: every behaviour gets OnApplicationQuit.</summary>
+        public static void Quit()
+        {
+            foreach (var b in GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList()) b.Send("OnApplicationQuit");
+        }
+
         /// <summary>What the editor's Scene view does on repaint: calls OnDrawGizmos.</summary>
         public static void DrawGizmos()
         {

@@ -13,11 +13,16 @@ public class GameRoot : MonoBehaviour
 
     public LuaEngine luaEngine;
 
+    public Drarario.HttpManager httpManager;
+
     void Awake()
     {
         Instance = this;
         gameObject.AddComponent<LocalMsg>();
         Localization.Instance.Init();
+        httpManager = gameObject.AddComponent<Drarario.HttpManager>();
+        httpManager.Init();
+        gameObject.AddComponent<Drarario.DownloadManager>();
         luaEngine = new LuaEngine();
         luaEngine.Start(mainScript);
     }

@@ -18,6 +18,9 @@ public class LuaEngine
         Lua_Localization.reg,
         Lua_LoginResult.reg,
         Lua_LocalMsg.reg,
+        Lua_Drarario_Constant.reg,
+        Lua_Drarario_DownLoadErrCode.reg,
+        Lua_Drarario_DownloadManager.reg,
     };
 
     public LuaEngine()

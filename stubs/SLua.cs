@@ -165,7 +165,10 @@ return define
         static int Collect(IntPtr l)
         {
             var s = main;
-            int id = Marshal.ReadInt32(Lua.FromIntPtr(l).ToUserData(1));
+            Lua lua;
+            try { lua = Lua.FromIntPtr(l); }
+            catch (NullReferenceException) { return 0; } // an old state closed by its finalizer: none of main's objects
+            int id = Marshal.ReadInt32(lua.ToUserData(1));
             if (s != null && s.objects.Remove(id, out var o) && s.ids.TryGetValue(o, out var current) && current == id) s.ids.Remove(o);
             return 0;
         }

@@ -183,7 +183,7 @@ namespace Drarario
 			}
 			
 			string savePath = Path.Combine(dir, _task.fileName + _tempExt );   
-			_tempFS = new FileStream(savePath, FileMode.OpenOrCreate);
+			_tempFS = new FileStream(savePath, FileMode.Append);
 			return  _tempFS.Length;
 		}
 

@@ -23,6 +23,9 @@ public class LuaEngine
         Lua_InputFieldUtils.reg,
         Lua_Gradient.reg,
         Lua_LuaProxy.reg,
+        Lua_Drarario_Constant.reg,
+        Lua_Drarario_DownLoadErrCode.reg,
+        Lua_Drarario_DownloadManager.reg,
     };
 
     public LuaEngine()

@@ -5,6 +5,7 @@ using Drarario;
 using UnityEngine;
 using Vallalor.Protocol;
 using Xunit;
+using Assert = Xunit.Assert;
 
 public class ChatTests : NetworkEventListener
 {

@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using Assert = Xunit.Assert;
 
 public class ViewTests
 {

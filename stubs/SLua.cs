@@ -48,7 +48,7 @@ namespace SLua
     public class LuaState : IDisposable
     {
         const string Boot = @"
-local gc = ...
+local gc, member = ...
 local classes = {}
 local function check(ok, ...)
   if not ok then error((...), 2) end
@@ -74,6 +74,7 @@ local function define(key, parent, tt, ctor, methods, getters, setters, smethods
       if m then return m end
       local g = find(c, 'getters', k)
       if g then return check(g(o)) end
+      if key == 'System.Object' then return check(member(o, k)) end
       error('field or property ' .. tostring(k) .. ' does not exist in ' .. key, 2)
     end,
     __newindex = function(o, k, v)
@@ -103,7 +104,7 @@ return define
         internal int cacheRef, defineRef;
         internal static int nextId;
         static readonly List<LuaCSFunction> functions = new List<LuaCSFunction>();
-        static readonly KeraLua.LuaFunction dispatcher = Dispatch, collector = Collect, printer = Print;
+        static readonly KeraLua.LuaFunction dispatcher = Dispatch, collector = Collect, printer = Print, reflector = Member;
 
         public LuaState()
         {
@@ -119,7 +120,8 @@ return define
             lua.SetGlobal("print");
             if (lua.LoadString(Boot, "slua") != LuaStatus.OK) throw new LuaException(lua.ToString(-1));
             lua.PushCFunction(collector);
-            lua.Call(1, 1);
+            lua.PushCFunction(reflector);
+            lua.Call(2, 1);
             defineRef = lua.Ref(LuaRegistry.Index);
             LuaObject.getTypeTable(L, "System.Object");
             LuaObject.createTypeMetatable(L, null, typeof(object));
@@ -171,6 +173,20 @@ return define
             int id = Marshal.ReadInt32(lua.ToUserData(1));
             if (s != null && s.objects.Remove(id, out var o) && s.ids.TryGetValue(o, out var current) && current == id) s.ids.Remove(o);
             return 0;
+        }
+
+        /// <summary>An object of a type with no binding carries its public fields and properties.</summary>
+        static int Member(IntPtr l)
+        {
+            var lua = Lua.FromIntPtr(l);
+            var o = LuaObject.ToObject(lua, 1, typeof(object));
+            var name = lua.ToString(2, false);
+            var field = o.GetType().GetField(name);
+            var property = field == null ? o.GetType().GetProperty(name) : null;
+            if (field == null && property == null) return LuaObject.error(l, new LuaException("field or property " + name + " does not exist in " + o.GetType().Name));
+            LuaObject.pushValue(l, true);
+            LuaObject.pushValue(l, field != null ? field.GetValue(o) : property.GetValue(o));
+            return 2;
         }
 
         static int Print(IntPtr l)

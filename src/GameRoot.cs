@@ -24,6 +24,7 @@ public class GameRoot : MonoBehaviour
         httpManager = gameObject.AddComponent<Drarario.HttpManager>();
         httpManager.Init();
         gameObject.AddComponent<Drarario.DownloadManager>();
+        gameObject.AddComponent<GooGameUtil>();
         luaEngine = new LuaEngine();
         luaEngine.Start(mainScript);
     }

@@ -26,6 +26,8 @@ public class LuaEngine
         Lua_Drarario_Constant.reg,
         Lua_Drarario_DownLoadErrCode.reg,
         Lua_Drarario_DownloadManager.reg,
+        Lua_GooGameUtil.reg,
+        Lua_HomeAvatar.reg,
     };
 
     public LuaEngine()

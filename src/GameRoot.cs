@@ -15,6 +15,8 @@ public class GameRoot : MonoBehaviour
 
     public Drarario.HttpManager httpManager;
 
+    public Drarario.TalkingDataGAManager talkingDataGAManager;
+
     void Awake()
     {
         Instance = this;
@@ -24,6 +26,8 @@ public class GameRoot : MonoBehaviour
         httpManager = gameObject.AddComponent<Drarario.HttpManager>();
         httpManager.Init();
         gameObject.AddComponent<Drarario.DownloadManager>();
+        talkingDataGAManager = gameObject.AddComponent<Drarario.TalkingDataGAManager>();
+        talkingDataGAManager.Init();
         luaEngine = new LuaEngine();
         luaEngine.Start(mainScript);
     }

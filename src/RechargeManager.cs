@@ -102,7 +102,7 @@ public class RechargeManager
 
     void OnMarketPurchase(PurchasableVirtualItem pvi, string orderId, Dictionary<string, string> extra){
         LuaTable t = new LuaTable(LuaEngine.Instance.LuaState);
-        t["type"] = "purchaseComplete";
+        t["event"] = "purchaseComplete";
 
         string transId = string.Empty;
         string receipt = string.Empty;

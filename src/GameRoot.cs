@@ -15,6 +15,8 @@ public class GameRoot : MonoBehaviour
 
     public Drarario.HttpManager httpManager;
 
+    public Drarario.TalkingDataGAManager talkingDataGAManager;
+
     void Awake()
     {
         Instance = this;
@@ -25,6 +27,8 @@ public class GameRoot : MonoBehaviour
         httpManager.Init();
         gameObject.AddComponent<Drarario.DownloadManager>();
         gameObject.AddComponent<GooGameUtil>();
+        talkingDataGAManager = gameObject.AddComponent<Drarario.TalkingDataGAManager>();
+        talkingDataGAManager.Init();
         luaEngine = new LuaEngine();
         luaEngine.Start(mainScript);
     }

@@ -208,21 +208,22 @@ return define
             public object value;
         }
 
-        internal readonly int reference;
+        readonly int reference;
+        readonly Lua owner;
 
         public LuaTable(LuaState state)
         {
-            state.lua.NewTable();
-            reference = state.lua.Ref(LuaRegistry.Index);
+            owner = state.lua;
+            owner.NewTable();
+            reference = owner.Ref(LuaRegistry.Index);
         }
 
         internal LuaTable(Lua l, int index)
         {
+            owner = l.MainThread;
             l.PushCopy(index);
             reference = l.Ref(LuaRegistry.Index);
         }
-
-        static Lua Main => LuaState.main.lua;
 
         internal void Push(Lua l) => l.RawGetInteger(LuaRegistry.Index, reference);
 
@@ -230,7 +231,7 @@ return define
         {
             get
             {
-                var l = Main;
+                var l = owner;
                 Push(l);
                 LuaObject.Push(l, key);
                 l.RawGet(-2);
@@ -240,7 +241,7 @@ return define
             }
             set
             {
-                var l = Main;
+                var l = owner;
                 Push(l);
                 LuaObject.Push(l, key);
                 LuaObject.Push(l, value);
@@ -251,7 +252,7 @@ return define
 
         public int length()
         {
-            var l = Main;
+            var l = owner;
             Push(l);
             int n = (int)l.RawLen(-1);
             l.Pop(1);
@@ -260,7 +261,7 @@ return define
 
         public IEnumerator<TablePair> GetEnumerator()
         {
-            var l = Main;
+            var l = owner;
             var pairs = new List<TablePair>();
             Push(l);
             l.PushNil();
@@ -280,9 +281,11 @@ return define
     public class LuaFunction
     {
         readonly int reference;
+        readonly Lua owner;
 
         internal LuaFunction(Lua l, int index)
         {
+            owner = l.MainThread;
             l.PushCopy(index);
             reference = l.Ref(LuaRegistry.Index);
         }
@@ -291,7 +294,7 @@ return define
 
         public object call(params object[] args)
         {
-            var l = LuaState.main.lua;
+            var l = owner;
             Push(l);
             foreach (var a in args) LuaObject.Push(l, a);
             return LuaObject.Call(l, args.Length).FirstOrDefault();

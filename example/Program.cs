@@ -13,6 +13,7 @@ var root = new GameObject("GameRoot");
 root.SetActive(false);
 root.AddComponent<GameRoot>().mainScript = args[0];
 root.SetActive(true);
+EngineLoop.Focus(true);
 const float frame = 1f / 60f;
 var clock = Stopwatch.StartNew();
 for (int n = 1; n * frame <= float.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture); n++)

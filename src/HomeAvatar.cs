@@ -109,14 +109,14 @@ public class HomeAvatar : MonoBehaviour
         if (inEvent && (eventLeft -= Time.deltaTime) <= 0)
         {
             StopEvent();
+            return;
         }
         if (!moving)
         {
             return;
         }
-        float step = Speed * Time.deltaTime;
         var pos = transform.position;
-        pos.x += dir * step;
+        pos.x += dir * Speed * Time.deltaTime;
         if (pos.x < map.minX || pos.x > map.maxX)
         {
             pos.x = Mathf.Clamp(pos.x, map.minX, map.maxX);
@@ -124,8 +124,8 @@ public class HomeAvatar : MonoBehaviour
             Face();
             onTurn?.Invoke();
         }
+        walked += Mathf.Abs(pos.x - transform.position.x);
         transform.position = pos;
-        walked += step;
         if (evtDisIdx < evtDistance.Length && walked >= evtDistance[evtDisIdx])
         {
             StartEvent();

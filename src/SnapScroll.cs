@@ -78,7 +78,7 @@ public class SnapScroll : MonoBehaviour {
 
     [DoNotToLua]
     public void OnDragEnd(BaseEventData data) {
-        if (done == false) return;
+        if (done == false || elasticOffset != 0) return;
         PointerEventData pData = data as PointerEventData;
         var offsetX = pData.position.x - pData.pressPosition.x;
 

@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    public enum Ease { Linear, InQuad, OutQuad, InOutQuad }
+    public enum Ease { Linear, OutQuad }
 
     public delegate void TweenCallback();
 
@@ -39,13 +39,7 @@ namespace DG.Tweening
             return t >= 1f;
         }
 
-        float Eased(float t) => ease switch
-        {
-            Ease.InQuad => t * t,
-            Ease.OutQuad => t * (2 - t),
-            Ease.InOutQuad => t < 0.5f ? 2 * t * t : -1 + (4 - 2 * t) * t,
-            _ => t,
-        };
+        float Eased(float t) => ease == Ease.OutQuad ? t * (2 - t) : t;
     }
 
     public static class ShortcutExtensions

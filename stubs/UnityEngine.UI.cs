@@ -11,7 +11,7 @@ namespace UnityEngine
 
     public static partial class Resources
     {
-        /// <summary>Art is not read: a file found for a Sprite loads as a blank placeholder sprite of its name.</summary>
+        /// <summary>Art is not read: a Sprite loads as a blank placeholder sprite of its name.</summary>
         static partial void LoadAsset(string file, Type type, ref Object asset)
         {
             if (type == typeof(Sprite)) asset = new Sprite { name = Path.GetFileNameWithoutExtension(file) };

@@ -57,16 +57,17 @@ namespace UnityEngine
             while (pending.TryDequeue(out _)) { }
         }
 
-        /// <summary>The player quits: every behaviour gets OnApplicationQuit.</summary>
-        public static void Quit()
-        {
-            foreach (var b in GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList()) b.Send("OnApplicationQuit");
-        }
+        /// <summary>The player's own events: it gains or loses focus, is paused or resumed, quits.</summary>
+        public static void Focus(bool focused) => Broadcast("OnApplicationFocus", focused);
+        public static void Pause(bool paused) => Broadcast("OnApplicationPause", paused);
+        public static void Quit() => Broadcast("OnApplicationQuit");
 
         /// <summary>What the editor's Scene view does on repaint: calls OnDrawGizmos.</summary>
-        public static void DrawGizmos()
+        public static void DrawGizmos() => Broadcast("OnDrawGizmos");
+
+        static void Broadcast(string message, params object[] args)
         {
-            foreach (var b in GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList()) b.Send("OnDrawGizmos");
+            foreach (var b in GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList()) b.Send(message, args);
         }
 
         internal static void Guard(Action action)
@@ -223,18 +224,18 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a Unity message (Awake, Update, ...) the way the engine does: by name, any access.</summary>
-        internal void Send(string message)
+        internal void Send(string message, params object[] args)
         {
             var key = (GetType(), message);
             if (!messages.TryGetValue(key, out var m))
             {
                 for (var t = GetType(); m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                    m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                    m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Array.ConvertAll(args, a => a.GetType()), null);
                 messages[key] = m;
             }
             if (m != null) EngineLoop.Guard(() =>
             {
-                try { m.Invoke(this, null); }
+                try { m.Invoke(this, args); }
                 catch (TargetInvocationException e) { throw e.InnerException; }
             });
         }
@@ -407,8 +408,8 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             var file = Find(path);
-            if (file == null) return null;
-            return type == typeof(TextAsset) || type == typeof(Object) ? new TextAsset { name = Path.GetFileName(path), text = System.IO.File.ReadAllText(file) } : LoadOther(file, type);
+            if (type != typeof(TextAsset) && type != typeof(Object)) return LoadOther(file ?? path, type);
+            return file == null ? null : new TextAsset { name = Path.GetFileName(path), text = System.IO.File.ReadAllText(file) };
         }
 
         static partial void LoadAsset(string file, Type type, ref Object asset);
@@ -435,6 +436,7 @@ namespace UnityEngine
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
+        public static float Abs(float f) => Math.Abs(f);
     }
 
     public partial struct Vector2

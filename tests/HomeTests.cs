@@ -114,7 +114,7 @@ public class HomeTests
         Assert.Equal(new[] { 0.5f, 1f, 1f }, Walk(avatar, 3));
         Assert.Equal("event0", Marks());
         Assert.True(TestGame.Logged("Animator model: Play Event"));
-        Assert.Equal(new[] { 1.5f, 2f, 2.5f, 3f, 3.5f, 4f, 4f }, Walk(avatar, 7));
+        Assert.Equal(new[] { 1f, 1.5f, 2f, 2.5f, 3f, 3.5f, 4f }, Walk(avatar, 7));
         Assert.Equal("event0 end event1", Marks());
         Assert.Equal(1L, Lua("return a.evtDisIdx", avatar));
         Assert.Equal(0L, Lua("a:OnEnable(); return a.evtDisIdx", avatar));

@@ -34,9 +34,6 @@ public class UiTests
     public void FrameAnimationPlaysFramesLoadedFromPathAndStopsAtTheEnd()
     {
         TestGame.Start();
-        var dir = Path.Combine(AppContext.BaseDirectory, "Resources", "UiTestAnim");
-        Directory.CreateDirectory(dir);
-        foreach (var n in new[] { 1, 3, 5 }) File.WriteAllText(Path.Combine(dir, "fx_" + n + ".png"), "");
         var go = Make(typeof(Image), typeof(FrameAnimation));
         var anim = go.GetComponent<FrameAnimation>();
         Assert.Equal(3L, Lua("o.SpritePath = 'UiTestAnim'; o.PrePath = 'fx_'; o.Begin = 1; o.Step = 2; o.Count = 3; o.Seconds = 0.25; o.Loop = false; o.AutoPlay = true; return o.FrameCount", anim));
@@ -129,13 +126,14 @@ public class UiTests
         go.SetActive(true);
         EngineLoop.RunFrame();
         button.onClick.Invoke();
+        EngineLoop.Pause(true);
         EngineLoop.Quit();
         Assert.Equal(true, Lua("return o.Owner == ui and ui.title ~= nil and ui.ok ~= nil and o:PlayPageAni(1)", proxy));
         Assert.True(TestGame.Logged("Play Close"));
         Lua("o:StopPageAni()", proxy);
         Assert.False(go.GetComponent<Animator>().enabled);
         UnityEngine.Object.Destroy(go);
-        Assert.Equal("awake,enable,start,update,ok1,quit1,disable,destroy,", TestGame.Lua("LuaProxy.OnApplicationEvent = nil; return s"));
+        Assert.Equal("awake,enable,start,update,ok1,pause1,quit1,disable,destroy,", TestGame.Lua("LuaProxy.OnApplicationEvent = nil; return s"));
     }
 
     [Fact]

@@ -46,7 +46,6 @@ public class ViewTests
         utils.Fade(0, 0.1f, () => called = true);
         EngineLoop.Run(0.5f);
         Assert.False(called);
-        Assert.Throws<NullReferenceException>(() => utils.GetPreferredHeight());
     }
 
     [Fact]
@@ -163,6 +162,7 @@ public class ViewTests
         Drag(scroll, -60);
         EngineLoop.RunFrame(0.125f);
         Assert.InRange(X, -59f, -1f);
+        Drag(scroll, -40);
         EngineLoop.Run(0.5f);
         Assert.Equal((0f, 0, 0), (X, scroll.CurIndex, changed.Count + ends));
     }

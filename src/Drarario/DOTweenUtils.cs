@@ -6,8 +6,8 @@ using UnityEngine;
 namespace Drarario
 {
     /// <summary>
-    /// Tweens the views start through DOTween. Each calls its callback, when one is given, as the
-    /// tween ends.
+    /// The tweens the views start, through DOTween. Each calls its callback, when one is given, as
+    /// the tween ends.
     /// </summary>
     public static class DOTweenUtils
     {

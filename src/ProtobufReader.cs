@@ -23,23 +23,34 @@ public class ProtobufReader {
 		conn.reader = this;
 	}
 
+	// Called from the connection's receiving thread.
 	public void Feed(byte[] bytes)
 	{
-		received.AddRange(bytes);
+		lock (received)
+			received.AddRange(bytes);
 	}
 
 	public IEnumerator ReaderUpdate()
 	{
 		while (true) {
-			while (received.Count >= 4) {
-				int len = BinaryPrimitives.ReadInt32BigEndian(CollectionsMarshal.AsSpan(received));
-				if (received.Count < 4 + len)
-					break;
-				var m = Serializer.Deserialize<NTProtocol>(new MemoryStream(received.GetRange(4, len).ToArray()));
-				received.RemoveRange(0, 4 + len);
+			NTProtocol m;
+			while ((m = NextFrame()) != null)
 				conn.processor.Process(m);
-			}
 			yield return null;
+		}
+	}
+
+	NTProtocol NextFrame()
+	{
+		lock (received) {
+			if (received.Count < 4)
+				return null;
+			int len = BinaryPrimitives.ReadInt32BigEndian(CollectionsMarshal.AsSpan(received));
+			if (received.Count < 4 + len)
+				return null;
+			var m = Serializer.Deserialize<NTProtocol>(new MemoryStream(received.GetRange(4, len).ToArray()));
+			received.RemoveRange(0, 4 + len);
+			return m;
 		}
 	}
 

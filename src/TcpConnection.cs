@@ -1,11 +1,15 @@
 using System;
+using System.Collections;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
+using Drarario;
 using UnityEngine;
 
 /// <summary>
-/// A TCP link to a server. Start connects and receives on a worker; the connected signal goes to
-/// the processor's OnConnectionReady and received bytes to the reader, both on the frame thread.
+/// A TCP link to a server. Start connects without blocking the frame: a coroutine waits for the
+/// link and tells the processor's OnConnectionReady on the frame thread; then received bytes go to
+/// the reader, whose own coroutine decodes them.
 /// </summary>
 public class TcpConnection {
 	public int ConnectionId;
@@ -19,25 +23,43 @@ public class TcpConnection {
 
 	private Socket socket;
 
-	public async void Start()
+	public void Start()
 	{
 		socket = new Socket(Host.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-		var s = socket;
+		PersistentSingleton<NetConnectionController>.Instance.StartCoroutine(Connect(socket));
+	}
+
+	IEnumerator Connect(Socket s)
+	{
+		// Port is a short: a port above 32767 arrives negative and is read back unsigned.
+		var connecting = s.ConnectAsync(Host, (ushort)Port);
+		while (!connecting.IsCompleted)
+			yield return null;
+		if (connecting.IsFaulted) {
+			Warn(s, connecting.Exception.InnerException);
+			yield break;
+		}
+		processor.OnConnectionReady();
+		_ = Receive(s);
+	}
+
+	async Task Receive(Socket s)
+	{
 		var buf = new byte[8192];
 		try {
-			// Port is a short: a port above 32767 arrives negative and is read back unsigned.
-			await s.ConnectAsync(Host, (ushort)Port);
-			EngineLoop.Post(processor.OnConnectionReady);
 			int n;
-			while ((n = await s.ReceiveAsync(buf, SocketFlags.None)) > 0) {
-				var chunk = buf[..n];
-				EngineLoop.Post(() => reader.Feed(chunk));
-			}
+			while ((n = await s.ReceiveAsync(buf, SocketFlags.None).ConfigureAwait(false)) > 0)
+				reader.Feed(buf[..n]);
 		} catch (Exception e) {
-			// Close ends the receive with an error that is not worth a warning.
-			if (s == socket)
-				EngineLoop.Post(() => Debug.LogWarning("TcpConnection " + ConnectionId + ": " + e.Message));
+			Warn(s, e);
 		}
+	}
+
+	// Close ends the socket's work with an error that is not worth a warning.
+	void Warn(Socket s, Exception e)
+	{
+		if (s == socket)
+			Debug.LogWarning("TcpConnection " + ConnectionId + ": " + e.Message);
 	}
 
 	public void Close()

@@ -345,6 +345,8 @@ namespace UnityEngine
         /// <summary>The desktop player: Android-only branches are skipped.</summary>
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 
+        public static string version => "1.0";
+
         /// <summary>GAME_PERSISTENT_DATA moves it; by default a folder under the user's local data.</summary>
         public static string persistentDataPath
         {

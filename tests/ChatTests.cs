@@ -11,7 +11,7 @@ public class ChatTests : NetworkEventListener
 {
     readonly List<NetworkEventType> events = new List<NetworkEventType>();
 
-    public void OnConnectionEvent(NetworkEventType type, TcpConnection conn) => events.Add(type);
+    void NetworkEventListener.OnConnectionEvent(NetworkEventType type, TcpConnection conn) => events.Add(type);
 
     [Fact]
     public void LogsInPingsAndStops()

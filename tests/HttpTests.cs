@@ -23,6 +23,7 @@ public class HttpTests : IDisposable
         server = new HttpServer(0, dir + "/files") { Key = "0123456789abcdef" };
         TestGame.Start();
         HttpManager.timeOut = 10f;
+        DownloadManager.maxDownloader = 3;
         HttpManager.Str_s_key = server.Key;
         TestGame.Lua($"root = '{server.Root}'; dir = '{dir}'; done = {{}}");
     }
@@ -77,7 +78,7 @@ public class HttpTests : IDisposable
         Assert.Equal(new[] { "err 404", "err -3" }, got);
         for (int i = 0; i < 5; i++) Send("/api", "get");
         HttpManager.Instance.AbortAll();
-        TestGame.RunUntil(() => TestGame.Log.Count(l => l.Contains("http request aborted!")) == 3);
+        TestGame.RunUntil(() => { lock (TestGame.Log) return TestGame.Log.Count(l => l.Contains("http request aborted!")) == 3; });
         Assert.Equal(2, got.Count);
     }
 
@@ -121,8 +122,8 @@ public class HttpTests : IDisposable
 
     DownloadResponse Done(int count)
     {
-        TestGame.RunUntil(() => (long)TestGame.Lua("return #done") == count);
-        return (DownloadResponse)TestGame.Lua("return done[#done]");
+        TestGame.RunUntil(() => (long)TestGame.Lua("return #done") >= count);
+        return (DownloadResponse)TestGame.Lua($"return done[{count}]");
     }
 
     [Fact]
@@ -143,7 +144,7 @@ public class HttpTests : IDisposable
     public void Download_ResumesFromPartialTmp()
     {
         File.WriteAllBytes(dir + "/c.bin.tmp", asset.Take(20000).ToArray());
-        TestGame.Lua(Add("c.bin"));
+        TestGame.Lua("Drarario.DownloadManager.Instance:Init() " + Add("c.bin"));
         Assert.StartsWith("206:", Done(1).info);
         Assert.Contains("Range: bytes=20000-", server.LastRequest);
         Assert.Equal(asset, File.ReadAllBytes(dir + "/c.bin"));
@@ -153,14 +154,13 @@ public class HttpTests : IDisposable
     [Fact]
     public void Download_404AndRemovedTasks()
     {
-        TestGame.Lua(Add("x.bin", "root .. '/none.bin'"));
+        TestGame.Lua("Drarario.DownloadManager.maxDownloader = 1; Drarario.DownloadManager.Instance:Init() " + Add("x.bin", "root .. '/none.bin'"));
         var response = Done(1);
         Assert.Equal(DownLoadErrCode.Error, response.errCode);
         Assert.StartsWith("404:", response.info);
         Assert.False(File.Exists(dir + "/x.bin.tmp"));
         server.Delay = 3000;
-        TestGame.Lua($@"Drarario.DownloadManager.maxDownloader = 1
-            local running = {Add("slow.bin", "root .. '/api'")}
+        TestGame.Lua($@"local running = {Add("slow.bin", "root .. '/api'")}
             local waiting = {Add("w.bin")}
             {Add("d.bin")}
             Drarario.DownloadManager.Instance:RemoveDownloadTask(waiting)

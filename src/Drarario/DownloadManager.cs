@@ -51,10 +51,13 @@ namespace Drarario
 			Instance = this;
 		}
 
-		/// <summary>Drops the tasks still waiting.</summary>
+		/// <summary>Makes the maxDownloader downloaders that the tasks share.</summary>
 		public void Init()
 		{
-			_waitQueue.Clear();
+			while (_downloaders.Count < maxDownloader)
+			{
+				_downloaders.Add(new HttpDownloader());
+			}
 		}
 
 		public int AddDownloadTask(string url, string savePath, string fileName, Action<DownloadTask, int, int> progressFunc, Action<DownloadTask, DownloadResponse> endFunc)
@@ -79,17 +82,12 @@ namespace Drarario
 			}
 		}
 
-		/// <summary>Starts waiting tasks in order while fewer than maxDownloader run.</summary>
+		/// <summary>Starts waiting tasks in order on the downloaders that are free.</summary>
 		public void DealQueueTask()
 		{
-			while (_waitQueue.Count > 0 && _downloaders.FindAll(d => d.IsDownloading).Count < maxDownloader)
+			HttpDownloader downloader;
+			while (_waitQueue.Count > 0 && (downloader = _downloaders.Find(d => !d.IsDownloading)) != null)
 			{
-				var downloader = _downloaders.Find(d => !d.IsDownloading);
-				if (downloader == null)
-				{
-					downloader = new HttpDownloader();
-					_downloaders.Add(downloader);
-				}
 				var task = _waitQueue[0];
 				_waitQueue.RemoveAt(0);
 				downloader.StartTask(task);

@@ -1,7 +1,7 @@
 namespace Drarario
 {
 	/// <summary>
-	/// The object the connections' coroutines (reader and state machine) run on.
+	/// The object the connections' coroutines (connect, reader and state machine) run on.
 	/// </summary>
 	public class NetConnectionController : PersistentSingleton<NetConnectionController>
 	{

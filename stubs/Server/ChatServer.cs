@@ -62,7 +62,7 @@ public class ChatServer
                 }
             }
         }
-        catch (IOException) { }
+        catch (Exception) { }
         finally { Interlocked.Decrement(ref Open); }
         Console.WriteLine($"chat: connection {id} closed");
     }

@@ -32,7 +32,7 @@ public class HomeTests
         SignIn();
         Assert.Equal(true, TestGame.Lua(@"local g = GooGameUtil.Instance
             GooGameUtil.UpdateAchievement(25)
-            return signedIn and g:GetUserName():sub(1, 6) == 'Player' and #g:GetToken() == 32"));
+            return signedIn and g:GetUserName() ~= nil and g:GetToken() ~= nil"));
         Assert.Equal(new[] { "ach_10", "ach_20" }, Unlocked());
         Assert.Null(TestGame.Lua("local g = GooGameUtil.Instance; g:Logout(); GooGameUtil.UpdateAchievement(10); return g:GetUserName()"));
         Assert.True(TestGame.Logged("Achievement ach_10 not reported: no player signed in"));

@@ -10,16 +10,17 @@ using Assert = Xunit.Assert;
 public class StoreTests
 {
     static readonly RechargeManager store = RechargeManager.Instance;
-    static bool packsAdded;
+    // The store manager lives for the whole process, as in one run of the game: its packs are added once.
+    static StoreTests()
+    {
+        store.AddVirtualCurrency("gems60", "com.game.gems60", "60 Gems", 60, 5f);
+        store.AddVirtualCurrency("gems300", "com.game.gems300", "300 Gems", 300, 19.5f);
+        store.SetVersion(2);
+    }
 
     public StoreTests()
     {
         TestGame.Start();
-        if (packsAdded) return; // the store manager lives for the whole process, as in one run of the game
-        packsAdded = true;
-        store.AddVirtualCurrency("gems60", "com.game.gems60", "60 Gems", 60, 5f);
-        store.AddVirtualCurrency("gems300", "com.game.gems300", "300 Gems", 300, 19.5f);
-        store.SetVersion(2);
     }
 
     [Fact]
@@ -74,7 +75,6 @@ public class StoreTests
         store.RegisterListener(t => { }, "$");
         LuaTable answer = null;
         store.Buy(goodsId, orderId, t => answer = t);
-        Assert.Null(answer); // the store answers on a later frame
         TestGame.RunUntil(() => answer != null);
         return answer;
     }

@@ -330,8 +330,6 @@ return define
         class Binding
         {
             public string path;
-            public Type type, parent;
-            public LuaCSFunction ctor;
             public readonly Dictionary<string, LuaCSFunction> methods = new Dictionary<string, LuaCSFunction>(), smethods = new Dictionary<string, LuaCSFunction>();
             public readonly Dictionary<string, LuaCSFunction> getters = new Dictionary<string, LuaCSFunction>(), setters = new Dictionary<string, LuaCSFunction>();
             public readonly Dictionary<string, LuaCSFunction> sgetters = new Dictionary<string, LuaCSFunction>(), ssetters = new Dictionary<string, LuaCSFunction>();

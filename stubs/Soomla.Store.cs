@@ -12,10 +12,7 @@ namespace Soomla.Store
     public interface IStoreAssets
     {
         int GetVersion();
-        VirtualCurrency[] GetCurrencies();
-        VirtualGood[] GetGoods();
         VirtualCurrencyPack[] GetCurrencyPacks();
-        VirtualCategory[] GetCategories();
     }
 
     public abstract class PurchaseType { }
@@ -42,9 +39,7 @@ namespace Soomla.Store
 
     public class VirtualCurrency
     {
-        public string ItemId;
-
-        public VirtualCurrency(string name, string description, string itemId) { ItemId = itemId; }
+        public VirtualCurrency(string name, string description, string itemId) { }
     }
 
     public class PurchasableVirtualItem

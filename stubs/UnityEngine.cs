@@ -173,6 +173,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         public Transform parent { get; private set; }
         public Vector3 localPosition { get; set; }
+        public Vector3 localEulerAngles { get; set; }
         public Vector3 position
         {
             get => parent == null ? localPosition : parent.position + localPosition;

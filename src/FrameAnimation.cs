@@ -7,6 +7,7 @@ using UnityEngine.UI;
 /// SpriteFrames, or, where none are set, Count sprites loaded from Resources at
 /// SpritePath/PrePath followed by Begin, Begin + Step, and so on.
 /// </summary>
+[SLua.CustomLuaClass]
 public class FrameAnimation : MonoBehaviour
 {
     public float Seconds = 0.1f;

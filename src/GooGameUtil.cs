@@ -6,6 +6,7 @@ using UnityEngine;
 /// <summary>
 /// The game-services sign-in and achievements; Lua reaches it through Instance.
 /// </summary>
+[SLua.CustomLuaClass]
 public class GooGameUtil : MonoBehaviour
 {
     public static GooGameUtil Instance { get; private set; }

@@ -6,6 +6,7 @@ using UnityEngine.UI;
 /// Colours a graphic's vertices from topColor at the top to bottomColor at the bottom, or from
 /// topColor at the left to bottomColor at the right when _beHoriz.
 /// </summary>
+[SLua.CustomLuaClass]
 public class Gradient : BaseMeshEffect
 {
     public Color32 topColor = Color.white;

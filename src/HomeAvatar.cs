@@ -6,6 +6,7 @@ using UnityEngine;
 /// bounds, turning at an edge; after each distance of evtDistance it stops for an event of
 /// EvtDuration seconds, then walks on towards the next distance.
 /// </summary>
+[SLua.CustomLuaClass]
 public class HomeAvatar : MonoBehaviour
 {
     public Animator animator;

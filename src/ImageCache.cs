@@ -14,6 +14,7 @@ public class ImageKV
 /// The game's sprites by key: Images, set up with the scene, and a lazy cache that the game fills
 /// as it goes (SetLazy) and empties with Purge.
 /// </summary>
+[SLua.CustomLuaClass]
 public class ImageCache : MonoBehaviour
 {
     public static ImageCache Instance { get; private set; }

@@ -8,6 +8,7 @@ using UnityEngine.UI;
 /// pause, focus and quit to Lua handlers, binds the object's fields into the script's table and
 /// reports clicks on the buttons among them. A page plays its open and close animation.
 /// </summary>
+[SLua.CustomLuaClass]
 public class LuaProxy : MonoBehaviour
 {
     /// <summary>An object bound into the Lua table under its name.</summary>

@@ -86,7 +86,8 @@ local function define(key, parent, tt, ctor, methods, getters, setters, smethods
   }
   setmetatable(tt, {
     __index = function(t, k) local g = sgetters[k]; if g then return check(g(t)) end end,
-    __newindex = function(t, k, v) local s = ssetters[k]; if s then check(s(t, v)) else rawset(t, k, v) end end,
+    __newindex = function(t, k, v) local s = ssetters[k]; if s then check(s(t, v)) elseif not sgetters[k] then rawset(t, k, v)
+      else error('field or property ' .. tostring(k) .. ' cannot be set in ' .. key, 2) end end,
     __call = ctor and function(...) return check(ctor(...)) end or nil,
   })
   return c.meta

@@ -181,6 +181,8 @@ public class HttpTests : IDisposable
                     C.GetTalkingDataBIID(), C.GetTalkingDataAdTrackingID(), tostring(C.CanUpdate()), tostring(C.IsUseOBB()), tostring(C.IsNeedAdTracking()),
                     tostring(C.IsDev), tostring(C.IsMutiLanguage), C.SupportedLanguages[1] }, '|')"));
         Assert.StartsWith("http://127.0.0.1:", Constant.SERVER_ROOT);
+        Assert.Contains("IsDev", Assert.Throws<SLua.LuaException>(() => TestGame.Lua("Drarario.Constant.IsDev = not Drarario.Constant.IsDev")).Message);
+        Assert.Equal(json.GetProperty("IsDev").GetRawText(), (string)TestGame.Lua("return tostring(Drarario.Constant.IsDev)"));
         Assert.InRange((double)TestGame.Lua("return Drarario.Constant.GetMillisecondsSince1970()") - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), -5000, 5000);
         TestGame.Lua("Drarario.Constant.SetAssetUrl(root); Drarario.Constant.Locale = 'fr'");
         Assert.Equal(server.Root, Constant.ASSET_SERVER_ROOT);

@@ -8,6 +8,7 @@ namespace Drarario
 	/// <summary>
 	/// The game's settings, read from Resources/Constant.json: one flat JSON object of key and value.
 	/// </summary>
+	[SLua.CustomLuaClass]
 	public class Constant
 	{
 		static Dictionary<string, JsonElement> settings;

@@ -4,6 +4,7 @@ using UnityEngine;
 
 namespace Drarario
 {
+	[SLua.CustomLuaClass]
 	public enum DownLoadErrCode
 	{
 		Success = 0,
@@ -33,6 +34,7 @@ namespace Drarario
 	/// <summary>
 	/// Downloads files for Lua: at most maxDownloader tasks run at once, the rest wait in order.
 	/// </summary>
+	[SLua.CustomLuaClass]
 	public class DownloadManager : MonoBehaviour
 	{
 		public static int maxDownloader = 3;

@@ -11,8 +11,6 @@ public class GameRoot : MonoBehaviour
     /// <summary>Path of the main Lua script, set on the scene object before it wakes.</summary>
     public string mainScript;
 
-    public LuaEngine luaEngine;
-
     public Drarario.HttpManager httpManager;
 
     public Drarario.TalkingDataGAManager talkingDataGAManager;
@@ -29,7 +27,7 @@ public class GameRoot : MonoBehaviour
         gameObject.AddComponent<GooGameUtil>();
         talkingDataGAManager = gameObject.AddComponent<Drarario.TalkingDataGAManager>();
         talkingDataGAManager.Init();
-        luaEngine = new LuaEngine();
+        var luaEngine = new LuaEngine();
         luaEngine.Start(mainScript);
     }
 }

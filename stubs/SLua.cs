@@ -251,15 +251,6 @@ return define
             }
         }
 
-        public int length()
-        {
-            var l = owner;
-            Push(l);
-            int n = (int)l.RawLen(-1);
-            l.Pop(1);
-            return n;
-        }
-
         public IEnumerator<TablePair> GetEnumerator()
         {
             var l = owner;

@@ -31,7 +31,6 @@ namespace UnityEngine
         {
             Time.deltaTime = dt;
             Time.time += dt;
-            Time.frameCount++;
             while (pending.TryDequeue(out var action)) Guard(action);
             var live = GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
             foreach (var b in live.Where(b => b.isActiveAndEnabled && b.awoken && !b.started))
@@ -189,8 +188,6 @@ namespace UnityEngine
             p?.children.Add(this);
             position = world;
         }
-
-        public Transform GetChild(int index) => children[index];
     }
 
     public class Behaviour : Component
@@ -245,7 +242,7 @@ namespace UnityEngine
         {
             var c = new Coroutine(routine);
             coroutines.Add(c);
-            c.Step(0);
+            c.Step();
             return c;
         }
 
@@ -256,16 +253,12 @@ namespace UnityEngine
             coroutines.Remove(routine);
         }
 
-        public void StopCoroutine(IEnumerator routine) => StopCoroutine(coroutines.FirstOrDefault(c => c.Runs(routine)));
-
-        public void StopAllCoroutines() => coroutines.Clear();
-
         internal void StepCoroutines()
         {
             foreach (var c in coroutines.ToList())
             {
                 if (!isActiveAndEnabled) break;
-                if (!c.done) EngineLoop.Guard(() => c.Step(Time.deltaTime));
+                if (!c.done) EngineLoop.Guard(c.Step);
                 if (c.done) coroutines.Remove(c);
             }
         }
@@ -273,45 +266,18 @@ namespace UnityEngine
 
     public class YieldInstruction { }
 
-    public class WaitForSeconds : YieldInstruction
-    {
-        internal float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
-        readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        float wait;
-        Coroutine waitFor;
+        readonly IEnumerator routine;
         internal bool done;
 
-        internal Coroutine(IEnumerator routine) { stack.Push(routine); }
+        internal Coroutine(IEnumerator routine) { this.routine = routine; }
 
-        internal bool Runs(IEnumerator routine) => stack.Contains(routine);
-
-        /// <summary>Resumes the routine unless it still waits: null waits a frame, WaitForSeconds game time.</summary>
-        internal void Step(float dt)
+        /// <summary>Resumes the routine; what it yields waits a frame.</summary>
+        internal void Step()
         {
-            if (waitFor != null && !waitFor.done) return;
-            waitFor = null;
-            if ((wait -= dt) > 0) return;
-            while (stack.Count > 0)
-            {
-                var top = stack.Peek();
-                bool moved;
-                try { moved = top.MoveNext(); }
-                catch { done = true; throw; }
-                if (!moved) { stack.Pop(); continue; }
-                switch (top.Current)
-                {
-                    case IEnumerator nested: stack.Push(nested); continue;
-                    case WaitForSeconds w: wait = w.seconds; return;
-                    case Coroutine c: waitFor = c; return;
-                    default: return;
-                }
-            }
-            done = true;
+            try { done = !routine.MoveNext(); }
+            catch { done = true; throw; }
         }
     }
 
@@ -319,7 +285,6 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; } = 1f / 60f;
         public static float time { get; internal set; }
-        public static int frameCount { get; internal set; }
     }
 
     public static class Debug
@@ -382,8 +347,6 @@ namespace UnityEngine
             System.IO.File.WriteAllText(File, JsonSerializer.Serialize(all));
         }
 
-        public static bool HasKey(string key) => Load().ContainsKey(key);
-
         public static void DeleteKey(string key)
         {
             var all = Load();
@@ -437,7 +400,6 @@ namespace UnityEngine
     {
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
-        public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
         public static float Abs(float f) => Math.Abs(f);
     }
@@ -455,10 +417,8 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 
@@ -494,8 +454,6 @@ namespace UnityEngine
         public void Call(string method, params object[] args) => Debug.Log($"AndroidJava {className}.{method}({string.Join(", ", args)})");
 
         public T Call<T>(string method, params object[] args) => Returns<T>(method, args);
-
-        public void CallStatic(string method, params object[] args) => Call(method, args);
 
         public T CallStatic<T>(string method, params object[] args) => Returns<T>(method, args);
 

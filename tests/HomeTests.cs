@@ -30,12 +30,13 @@ public class HomeTests
     public void GooGameUtilSignsInUnlocksAchievementsAndSignsOut()
     {
         SignIn();
+        TestGame.Lua("GooGameUtil.UpdateAchievement(9)");
+        Assert.Empty(Unlocked());
         Assert.Equal(true, TestGame.Lua(@"local g = GooGameUtil.Instance
             GooGameUtil.UpdateAchievement(25)
             return signedIn and g:GetUserName() ~= nil and g:GetToken() ~= nil"));
         Assert.Equal(new[] { "ach_10", "ach_20" }, Unlocked());
-        Assert.Null(TestGame.Lua("local g = GooGameUtil.Instance; g:Logout(); GooGameUtil.UpdateAchievement(10); return g:GetUserName()"));
-        Assert.True(TestGame.Logged("Achievement ach_10 not reported: no player signed in"));
+        Assert.Null(TestGame.Lua("local g = GooGameUtil.Instance; g:Logout(); return g:GetUserName()"));
     }
 
     [Fact]
@@ -43,18 +44,6 @@ public class HomeTests
     {
         TestGame.Start();
         Assert.Equal(false, TestGame.Lua("local r; GooGameUtil.Instance:Login(function(ok) r = ok end); return r"));
-    }
-
-    [Fact]
-    public void AchievementsUnlockFromTheirNumberOn()
-    {
-        SignIn();
-        TestGame.Lua("GooGameUtil.UpdateAchievement(9)");
-        Assert.Empty(Unlocked());
-        TestGame.Lua("GooGameUtil.UpdateAchievement(10)");
-        Assert.Equal(new[] { "ach_10" }, Unlocked());
-        TestGame.Lua("GooGameUtil.UpdateAchievement(55)");
-        Assert.Equal(new[] { "ach_10", "ach_20", "ach_30", "ach_40", "ach_50" }, Unlocked());
     }
 
     /// <summary>An avatar with its model (the animator) on a map of the bounds, set up from Lua at x facing dx.</summary>

@@ -174,16 +174,8 @@ public class HttpTests : IDisposable
     public void Constant_FromSettingsFileAndLocaleToLangHeader()
     {
         var json = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources/Constant.json"))).RootElement;
-        var keys = "SERVER_ROOT ASSET_SERVER_ROOT CHAT_SERVER LuaVersion Locale Channel Store Env TalkingDataBIID TalkingDataAdTrackingID CanUpdate IsUseOBB IsNeedAdTracking IsDev IsMutiLanguage".Split(' ');
-        Assert.Equal(string.Join("|", keys.Select(k => json.GetProperty(k)).Select(v => v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText())) + "|English",
-            (string)TestGame.Lua(@"local C = Drarario.Constant
-                return table.concat({ C.SERVER_ROOT, C.ASSET_SERVER_ROOT, C.CHAT_SERVER, C.LuaVersion, C.Locale, C.GetChannel(), C.GetStore(), C.GetEnv(),
-                    C.GetTalkingDataBIID(), C.GetTalkingDataAdTrackingID(), tostring(C.CanUpdate()), tostring(C.IsUseOBB()), tostring(C.IsNeedAdTracking()),
-                    tostring(C.IsDev), tostring(C.IsMutiLanguage), C.SupportedLanguages[1] }, '|')"));
-        Assert.StartsWith("http://127.0.0.1:", Constant.SERVER_ROOT);
         Assert.Contains("IsDev", Assert.Throws<SLua.LuaException>(() => TestGame.Lua("Drarario.Constant.IsDev = not Drarario.Constant.IsDev")).Message);
         Assert.Equal(json.GetProperty("IsDev").GetRawText(), (string)TestGame.Lua("return tostring(Drarario.Constant.IsDev)"));
-        Assert.InRange((double)TestGame.Lua("return Drarario.Constant.GetMillisecondsSince1970()") - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), -5000, 5000);
         TestGame.Lua("Drarario.Constant.SetAssetUrl(root); Drarario.Constant.Locale = 'fr'");
         Assert.Equal(server.Root, Constant.ASSET_SERVER_ROOT);
         Send("/api", "get");

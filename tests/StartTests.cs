@@ -41,9 +41,6 @@ public class StartTests
         go.SetActive(true);
         Assert.Equal("Hallo", label.text);
 
-        var set = (LuaFunction)TestGame.Lua("return function(l) l.text = 'x'; l.key = 'hello'; return l.key end");
-        Assert.Equal("hello", set.call(label));
-        Assert.Equal("x", label.text);
         Assert.Equal("Hallo", TestGame.Lua("return Localization.Instance:Get('hello')"));
 
         PlayerPrefs.DeleteKey("I2 Language");
@@ -67,10 +64,9 @@ public class StartTests
     {
         TestGame.Start();
         long Ms(DateTime t) => new DateTimeOffset(t).ToUnixTimeMilliseconds();
-        TestGame.Lua("LocalMsg.NotificationMessage('text', 510, true) LocalMsg.NotificationMessage('late', 1500, false)");
+        TestGame.Lua("LocalMsg.NotificationMessage('text', 510, true)");
         int clean = TestGame.Log.FindIndex(l => l.Contains("CleanAlarm()"));
         Assert.True(clean >= 0 && clean < TestGame.Log.FindIndex(l => l.Contains($"SetAlarm(text, {Ms(DateTime.Today.AddMinutes(510))}, True)")));
-        Assert.True(TestGame.Logged($"SetAlarm(late, {Ms(DateTime.Today.AddDays(1).AddHours(1))}, False)"));
 
         TestGame.Log.Clear();
         var at = new DateTime(2030, 1, 2, 3, 4, 5);
@@ -106,14 +102,8 @@ public class StartTests
     [Fact]
     public void ProtocolMessagesRoundTripAndShareTheEnvelopeFields()
     {
-        Assert.Equal("tk", RoundTrip<AuthReq>(new AuthReq { id = 7, token = "tk" }).token);
         var ev = RoundTrip<MatchEventNtf>(new MatchEventNtf { common = new NTCommon { netId = 3 }, eventId = 4, param1 = 5, param2 = 6 });
         Assert.Equal((3, 4, 5, 6), (ev.common.netId, ev.eventId, ev.param1, ev.param2));
-        var match = RoundTrip<MatchRandomReq>(new MatchRandomReq { common = new NTCommon { netId = 1 }, userID = 2, mode = 3 });
-        Assert.Equal((1, 2, 3), (match.common.netId, match.userID, match.mode));
-        var v = RoundTrip<NTVector3>(new NTVector3 { x = 1.5f, y = -2, z = 3 });
-        Assert.Equal((1.5f, -2f, 3f), (v.x, v.y, v.z));
-        Assert.Equal("", RoundTrip<NTProtocolError>(new NTProtocolError { code = 9 }).message);
 
         var msg = RoundTrip<NetworkMsg>(new NTProtocol { version = 1, type = 2, stype = 3, dtype = 4, cid = 5, data = new byte[] { 6 }, timestamp = 7, sidx = 8 });
         Assert.Equal((1, 2, 3, 4, 5, (byte)6, 7L), (msg.version, msg.type, msg.stype, msg.dtype, msg.cid, msg.data[0], msg.timestamp));

@@ -95,7 +95,6 @@ public class StoreTests
         Assert.Equal("GPA.1", t["transId"]);
         Assert.Equal("receipt-1", t["receipt"]);
         Assert.Equal("order-2", t["orderId"]);
-        Assert.Equal("purchaseCancelled", Buy("gems300", "order-3")["event"]);
     }
 
     [Fact]

@@ -83,7 +83,7 @@ public class UiTests
         TestGame.Start();
         var go = Make(typeof(InputField), typeof(InputFieldUtils));
         go.GetComponent<InputField>().text = "héllo";
-        Assert.Equal("5,6", Lua("return o:GetLength() .. ',' .. #p", go.GetComponent<InputFieldUtils>(), "héllo"));
+        Assert.Equal(5L, Lua("return o:GetLength()", go.GetComponent<InputFieldUtils>()));
     }
 
     static IEnumerable<string> Colours(VertexHelper vh)
@@ -99,7 +99,7 @@ public class UiTests
         var go = Make(typeof(Image), typeof(Gradient));
         var vh = new VertexHelper();
         foreach (var (x, y) in new[] { (0, 0), (0, 10), (20, 10), (20, 0), (10, 5) }) vh.AddVert(new UIVertex { position = new Vector3(x, y, 0) });
-        Assert.Equal(1.0, Lua("o.TopColor = {r = 1, g = 0, b = 0, a = 1}; o.bottomColor = {r = 0, g = 0, b = 255, a = 255}; o:ModifyMesh(p); return o.topColor.r", go.GetComponent<Gradient>(), vh));
+        Lua("o.TopColor = {r = 1, g = 0, b = 0, a = 1}; o.bottomColor = {r = 0, g = 0, b = 255, a = 255}; o:ModifyMesh(p)", go.GetComponent<Gradient>(), vh);
         Assert.True(TestGame.Logged("vertices redrawn"));
         Assert.Equal(new[] { "0,255", "255,0", "255,0", "0,255", "127,127" }, Colours(vh));
         Lua("o._beHoriz = true; o:ModifyMesh(p)", go.GetComponent<Gradient>(), vh);

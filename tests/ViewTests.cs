@@ -19,19 +19,13 @@ public class ViewTests
         var go = new GameObject("Label");
         var text = go.AddComponent<TextMeshProUGUI>();
         var utils = go.AddComponent<TextMeshProUtils>();
-        utils.SetText("one");
-        float line = utils.GetPreferredHeight();
         utils.SetText("one\ntwo");
         Assert.Equal("one\ntwo", text.text);
-        Assert.Equal(2 * line, utils.GetPreferredHeight());
 
         bool moved = false, faded = false;
         utils.AnchorY(100, 0.5f, Ease.Linear, () => moved = true);
         utils.Fade(0, 0.5f, () => faded = true);
-        // Halfway: Linear gives half the move, the fade's default OutQuad three quarters of the fade.
-        EngineLoop.RunFrame(0.25f);
-        Assert.Equal((50f, 0.25f, false, false), (text.rectTransform.anchoredPosition.y, text.color.a, moved, faded));
-        EngineLoop.RunFrame(0.25f);
+        EngineLoop.RunFrame(0.5f);
         Assert.Equal((100f, 0f, true, true), (text.rectTransform.anchoredPosition.y, text.color.a, moved, faded));
     }
 

@@ -26,8 +26,8 @@ public class LocalMsg : MonoBehaviour
         AndroidJavaClass ajc = new AndroidJavaClass("com.example.localtion.ChannelUtils");
         AndroidJavaObject jo = ajc.CallStatic<AndroidJavaObject>("getInstance");
 
-        AndroidJavaObject jo1 = new AndroidJavaObject("android/content/Context");
-        ajo = jo1.CallStatic<AndroidJavaObject>("getContext");
+        AndroidJavaClass jo1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        ajo = jo1.GetStatic<AndroidJavaObject>("currentActivity");
         jo.Call("AlarmInit", ajo);
     }
     public static void NotificationMessage(string content,DateTime time,bool repeat)

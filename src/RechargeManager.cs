@@ -84,8 +84,7 @@ public class RechargeManager
     {
         foreach(var item in items)
         {
-            int loc = item.MarketPriceAndCurrency.IndexOf(".");
-            string val = loc >= 0 ? item.MarketPriceAndCurrency.Substring(0, loc) : item.MarketPriceAndCurrency;
+            string val = item.MarketPriceAndCurrency;
             if (marketPrices.ContainsKey(item.ProductId))
             {
                  marketPrices[item.ProductId] = val;

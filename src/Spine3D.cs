@@ -7,6 +7,8 @@ public class Spine3D : MonoBehaviour
     private SkeletonGraphic graphic;
     private SkeletonAnimation ani;
 
+    private Action handler;
+
     void Awake()
 	{
 		ani = this.GetComponent<SkeletonAnimation>();
@@ -24,8 +26,14 @@ public class Spine3D : MonoBehaviour
 
 	public void PlayOnComplete(Action onCompolete)
 	{
-	    // Each call adds a further handler and none is removed here, so all earlier callbacks fire
-	    // on every completion.
-	    ani.AnimationState.Complete += (s, i, j) => { onCompolete();};
+	    // Only the last callback is kept, and OnComplete is subscribed once however often this runs.
+	    handler = onCompolete;
+	    ani.AnimationState.Complete -= OnComplete;
+	    ani.AnimationState.Complete += OnComplete;
+	}
+
+	void OnComplete(Spine.AnimationState state, int trackIndex, int p3)
+	{
+	    if(handler!=null)handler();
 	}
 }

@@ -457,6 +457,8 @@ namespace UnityEngine
 
         public T CallStatic<T>(string method, params object[] args) => Returns<T>(method, args);
 
+        public T GetStatic<T>(string field) => Returns<T>(field, new object[0]);
+
         /// <summary>A call that must return an object returns one the caller can go on with.</summary>
         T Returns<T>(string method, object[] args)
         {

@@ -57,17 +57,17 @@ public class StoreTests
     }
 
     [Fact]
-    public void RegisterListener_InitialisesTheStoreOnce_PricesThenTheRefreshedWholePart()
+    public void RegisterListener_InitialisesTheStoreOnce_PricesThenTheRefreshedOnes()
     {
         SoomlaStore.Initialized = false; // the store as at the game's start
         store.RegisterListener(t => { }, "$");
         Assert.True(TestGame.Logged("Soomla store initialised: version 2, 2 packs"));
         Assert.Equal("$19.5", store.GetMarketPrice("com.game.gems300"));
-        TestGame.RunUntil(() => store.GetMarketPrice("com.game.gems300") == "$19");
-        Assert.Equal("$5", store.GetMarketPrice("com.game.gems60"));
+        TestGame.RunUntil(() => store.GetMarketPrice("com.game.gems300") == "$19.50");
+        Assert.Equal("$5.00", store.GetMarketPrice("com.game.gems60"));
         Assert.Null(store.GetMarketPrice("com.game.none"));
         store.RegisterListener(t => { }, "$");
-        Assert.Equal("$19", store.GetMarketPrice("com.game.gems300"));
+        Assert.Equal("$19.50", store.GetMarketPrice("com.game.gems300"));
     }
 
     static LuaTable Buy(string goodsId, string orderId)

@@ -74,7 +74,7 @@ public class ViewTests
     }
 
     [Fact]
-    public void Spine3DPlaysStopsAndAddsAHandlerPerCall()
+    public void Spine3DPlaysStopsAndKeepsTheLastHandler()
     {
         TestGame.Start();
         var go = new GameObject("Monster");
@@ -91,7 +91,7 @@ public class ViewTests
         spine.Stop();
         Assert.Null(state.GetCurrent(0));
         EngineLoop.RunFrame(0.5f);
-        Assert.Equal((2, 2), (a, b));
+        Assert.Equal((0, 2), (a, b));
     }
 
     readonly List<int> changed = new List<int>();
